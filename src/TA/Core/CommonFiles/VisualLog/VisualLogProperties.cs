@@ -1,0 +1,11 @@
+using System.Xml;
+
+namespace TA.Core.CommonFiles.VisualLog
+{
+    public sealed class VisualLogProperties : AbstractProperties
+    {
+        public VisualLogProperties(VisualLogFile generalFile, XmlNode node) :
+            base(generalFile, node)
+        { }
+    }
+}
