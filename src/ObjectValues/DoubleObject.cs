@@ -1,8 +1,8 @@
 using System;
 using System.Xml;
-using Scripting;
+using TA.Core.Scripting;
 using TA.Core.BaseObjects;
-using TA.Core.Shared.Enums;
+using static TA.Core.Shared.Enums;
 
 namespace ObjectValues
 {

@@ -2,7 +2,7 @@ namespace ScriptActions
 {
     using System;
     using System.Xml;
-    using TA.Core.Shared.Enums;
+    using static TA.Core.Shared.Enums;
 
     /// <summary>
     /// Only the plain fields are serialized; nothing from the XML node is kept after parsing.
@@ -75,11 +75,11 @@ namespace ScriptActions
             string error;
             try
             {
-                Value = XmlHelpers.XmlHelper.GetAttributeValue(xmlNode, BaseXmlAttribs.VAL.ToString(), "");
-                Text = XmlHelpers.XmlHelper.GetAttributeValue(xmlNode, BaseXmlAttribs.TXT.ToString(), "");
+                Value = XmlHelpers.XmlHelper.GetAttribute(xmlNode, BaseXmlAttribs.VAL.ToString(), "");
+                Text = XmlHelpers.XmlHelper.GetAttribute(xmlNode, BaseXmlAttribs.TXT.ToString(), "");
                 // A missing INDX gives index 0, so a parent "A" yields path "A.0".
-                Path = parentPath + '.' + XmlHelpers.XmlHelper.GetAttributeValue(xmlNode, BaseXmlAttribs.INDX.ToString(), "0");
-                EventData = XmlHelpers.XmlHelper.GetAttributeValue(xmlNode, BaseXmlAttribs.EVTDAT.ToString(), "");
+                Path = parentPath + '.' + XmlHelpers.XmlHelper.GetAttribute(xmlNode, BaseXmlAttribs.INDX.ToString(), "0");
+                EventData = XmlHelpers.XmlHelper.GetAttribute(xmlNode, BaseXmlAttribs.EVTDAT.ToString(), "");
 
                 // Only PAR children become parameters, in document order; other children are
                 // ignored.

@@ -3,7 +3,7 @@ namespace ScriptGroups
     using System;
     using System.Collections.Generic;
     using System.Xml;
-    using TA.Core.Shared.Enums;
+    using static TA.Core.Shared.Enums;
 
     class ScriptGroup
     {
@@ -79,7 +79,7 @@ namespace ScriptGroups
             {
                 foreach (UiDefinitions.UiElement subCommand in subContainer.GetItems())
                 {
-                    var foundedIsTransaction = subCommand.IsTransaction(isTransactionName);
+                    var foundedIsTransaction = subCommand.GetGroup(isTransactionName);
 
                     if (foundedIsTransaction != null)
                         return foundedIsTransaction;

@@ -2,7 +2,8 @@ using System;
 using System.Xml;
 using System.Collections.Generic;
 using TA.Core.BaseObjects;
-using TA.Core.Shared.Enums;
+using TA.Core.Scripting;
+using static TA.Core.Shared.Enums;
 using Loader;
 
 namespace StringListObjects

@@ -1,6 +1,6 @@
 using System;
 using Loader;
-using TA.Core.Shared.Enums;
+using static TA.Core.Shared.Enums;
 
 namespace UiDefinitions
 {
@@ -116,7 +116,7 @@ namespace UiDefinitions
                     BaseXmlAttribs.NAM.ToString(), string.Empty);
                 this.caption = XmlHelpers.XmlHelper.GetAttribute(node,
                     BaseXmlAttribs.CAP.ToString(), string.Empty);
-                this.enabled = XmlHelpers.XmlHelper.GetAttributeAsBoolean(node,
+                this.enabled = XmlHelpers.XmlHelper.GetBoolAttribute(node,
                     BaseXmlAttribs.ENA.ToString(), true);
                 // The index is always prefixed with the owner and a dot, even when the owner is
                 // empty, so an empty owner still yields a leading dot.

@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml;
 using System.IO;
-using TA.Core.Shared.Enums;
+using XmlHelpers;
+using static TA.Core.Shared.Enums;
 
 namespace App.Definitions
 {

@@ -1,9 +1,10 @@
 using System;
-using TA.Core.Shared.Enums;
+using static TA.Core.Shared.Enums;
 using System.Xml;
 using TA.Core.Shared;
 using System.Runtime.Serialization.Formatters.Binary;
 using TA.Core.BaseObjects;
+using TA.Core.Scripting;
 
 namespace App.Objects.Images
 {

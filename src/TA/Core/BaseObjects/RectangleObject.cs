@@ -103,7 +103,7 @@ namespace TA.Core.BaseObjects
 
             // Rectangle.ToString() writes labelled text like "{X=1,Y=2,Width=30,Height=40}".
             // ParseRectangle reads this as more than four parts and throws on it.
-            manager.SetNodeValue(node, rectangle.ToString());
+            manager.SetNodeText(node, rectangle.ToString());
             return "";
         }
 

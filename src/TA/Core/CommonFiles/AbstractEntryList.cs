@@ -22,6 +22,26 @@ namespace TA.Core.CommonFiles
         protected List<AbstractEntry> collection;
         #endregion
 
+        /// <summary>
+        /// Wraps each child element of the node in an entry; a null node gives an empty list.
+        /// </summary>
+        protected AbstractEntryList(AbstractFile containerFile, XmlNode node)
+        {
+            this.containerFile = containerFile;
+            this.node = node;
+            this.collection = new List<AbstractEntry>();
+            if (node != null)
+            {
+                foreach (XmlNode child in node.ChildNodes)
+                {
+                    if (child.NodeType == XmlNodeType.Element)
+                    {
+                        this.collection.Add(CreateEntryObject(containerFile, child));
+                    }
+                }
+            }
+        }
+
         #region Methods
 
         /// <summary>

@@ -2,7 +2,7 @@ namespace TA.Core.CommonFiles
 {
     using System;
     using System.Xml;
-    using TA.Core.Shared.Enums;
+    using static TA.Core.Shared.Enums;
 
     /// <summary>
     /// This class treats the MetaInfoElement of TestLog Objects.
@@ -11,6 +11,12 @@ namespace TA.Core.CommonFiles
     {
         private AbstractFile containerFile;
         protected XmlNode node;
+
+        protected AbstractMetaInfo(AbstractFile containerFile, XmlNode node)
+        {
+            this.containerFile = containerFile;
+            this.node = node;
+        }
 
         /// <summary>
         /// Gets or sets the file version.

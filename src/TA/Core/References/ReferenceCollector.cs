@@ -24,7 +24,7 @@ namespace TA.Core.References {
                 return "Invalid Parent Task name";
             }
             bool isReferenced = false;
-            references = XmlHelpers.XmlHelper.GetAttributeValue(node, TA.Core.Shared.Enums.BaseXmlAttribs.REFS.ToString(), "");
+            references = XmlHelpers.XmlHelper.GetAttribute(node, TA.Core.Shared.Enums.BaseXmlAttribs.REFS.ToString(), "");
             if (!string.IsNullOrEmpty(references))
             {
                 // REFS holds task names separated by '|'; for example "Login|Setup" matches a

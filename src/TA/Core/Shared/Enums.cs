@@ -71,6 +71,7 @@ namespace TA.Core.Shared
             IntegrationPack,
             Server,
             EnterpriseServer,
+            Freelancer,
         }
 
         public enum ProductTypes
@@ -229,6 +230,19 @@ namespace TA.Core.Shared
             [StringValue("REF")]REF,
             [StringValue("VAL")]VAL,  
             [StringValue("REFSWT")]REFSWT,        
+            [StringValue("FVER")]FVER,
+            [StringValue("PNAM")]PNAM,
+            [StringValue("PTYP")]PTYP,
+            [StringValue("PVER")]PVER,
+            [StringValue("PBLD")]PBLD,
+        }
+
+        /// <summary>
+        /// Element names of a test log entry and of its object properties.
+        /// </summary>
+        internal enum TestLogXmlNodes
+        {
+            PNM, VAL, EXP, LIN, GRP, CMD, EVD, STM, ETM, STS, ERT, IMT, IMR, WRN, SMT
         }
 
         /// <summary>
@@ -354,7 +368,9 @@ namespace TA.Core.Shared
         internal enum CoreExceptions
         {
             [StringValue("Invalid data supplied, data is null or empty!")]
-            InvalidDataSupplied
+            InvalidDataSupplied,
+            CommandNotFound,
+            NullObject
         }
 
         #endregion

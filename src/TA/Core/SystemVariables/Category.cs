@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using TA.Core.Shared.Enums;
+using static TA.Core.Shared.Enums;
 
 namespace TA.Core.SystemVariables
 {

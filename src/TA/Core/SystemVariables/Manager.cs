@@ -8,7 +8,7 @@ using System.Linq;
 
 
 using TA.Core.Shared;
-using TA.Core.Shared.Enums;
+using static TA.Core.Shared.Enums;
 
 namespace TA.Core.SystemVariables
 {

@@ -2,7 +2,7 @@ using System;
 using TA.Core.CommonFiles.Avatar;
 using System.Drawing;
 using Loader;
-using TA.Core.Shared.Enums;
+using static TA.Core.Shared.Enums;
 
 namespace TA.Core.CommonFiles.Avatar
 {
@@ -277,6 +277,14 @@ namespace TA.Core.CommonFiles.Avatar
             }
             // set the new value
             SetElement(name, containerFile.SetObjectNode(val));
+        }
+
+        /// <summary>
+        /// The parser of the object
+        /// </summary>
+        public Avatar(AvatarFile file, System.Xml.XmlNode node)
+            : base(file, node)
+        {
         }
         #endregion
     }

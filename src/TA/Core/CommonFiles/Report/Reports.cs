@@ -15,5 +15,10 @@ namespace TA.Core.CommonFiles.Report
         }
 
         #endregion
+
+        public Reports(ReportFile file, XmlNode node)
+            : base(file, node)
+        {
+        }
     }
 }

@@ -13,5 +13,10 @@ namespace TA.Core.CommonFiles.RunSuiteLog
 
 			return new RunSuiteLog( containerFile as RunSuiteLogFile, node);
 		}
+
+		public RunSuiteLogs(RunSuiteLogFile file, System.Xml.XmlNode node)
+			: base(file, node)
+		{
+		}
 	}
 }

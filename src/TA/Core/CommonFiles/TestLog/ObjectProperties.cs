@@ -18,5 +18,10 @@ namespace TA.Core.CommonFiles.TestLog
             return new ObjectProperty(containerFile as TestLogFile, node);
         }
         #endregion   
+
+        public ObjectProperties(TestLogFile file, XmlNode node)
+            : base(file, node)
+        {
+        }
     }
 }

@@ -2,7 +2,7 @@ namespace TA.Core.CommonFiles.TestLog
 {
     using System;
     using System.Xml;
-    using TA.Core.Shared.Enums;
+    using static TA.Core.Shared.Enums;
 
     /// <summary>This class treats the TestLog Entry base</summary>
     public sealed class TestLog : AbstractEntry

@@ -1,7 +1,7 @@
 namespace TA.Core.CommonFiles.TestLog
 {
     using System.Xml;
-    using TA.Core.Shared.Enums;
+    using static TA.Core.Shared.Enums;
 
     public sealed class TestLogMetaInfo : AbstractMetaInfo
     {

@@ -82,5 +82,9 @@ namespace TA.Core.CommonFiles.TestLog
         }
 
         #endregion
+
+        public TestLogProperties(TestLogFile generalFile, System.Xml.XmlNode node) :
+            base(generalFile, node)
+        { }
     }
 }

@@ -14,5 +14,10 @@ namespace TA.Core.CommonFiles.TestLog
             return new TestLog(containerFile as TestLogFile, node);
         }
         #endregion
+
+        public TestLogs(TestLogFile file, XmlNode node)
+            : base(file, node)
+        {
+        }
     }
 }

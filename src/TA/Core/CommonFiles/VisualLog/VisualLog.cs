@@ -1,7 +1,7 @@
 using System.Xml;
 using System.Drawing;
 using TA.Core.Shared;
-using TA.Core.Shared.Enums;
+using static TA.Core.Shared.Enums;
 
 namespace TA.Core.CommonFiles.VisualLog
 {

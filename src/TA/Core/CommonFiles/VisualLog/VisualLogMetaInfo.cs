@@ -1,7 +1,7 @@
 namespace TA.Core.CommonFiles.VisualLog
 {
     using System.Xml;
-    using TA.Core.Shared.Enums;
+    using static TA.Core.Shared.Enums;
 
     /// <summary>
     /// Meta info of a visual log file; every field read comes from the shared base over the given

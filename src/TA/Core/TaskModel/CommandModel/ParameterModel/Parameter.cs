@@ -6,16 +6,14 @@ using TA.Core.Shared;
 using App.Objects.Images;
 using App.Objects.Booleans;
 using App.Objects.Text;
-using App.Objects.Rectangles;
-using App.Objects.Doubles;
+using ObjectValues;
 using App.Objects.Arrays;
 using App.Objects.Floats;
 using App.Objects.Points;
 using App.Objects.Integers;
-using App.Scripting;
+using TA.Core.Scripting;
 using StringListObjects;
 
-using TA.Core.Shared.TaskException;
 using TA.Core.Properties;
 
 namespace TA.Core.TaskModel.CommandModel.ParameterModel
@@ -376,7 +374,7 @@ namespace TA.Core.TaskModel.CommandModel.ParameterModel
             }
             finally
             {
-                p.AppendNodeToParent(pnode, node);
+                p.AppendNode(pnode, node);
             }
         }
         #endregion
@@ -510,7 +508,7 @@ namespace TA.Core.TaskModel.CommandModel.ParameterModel
             parameter.Type = this.Type;
             if (this.BaseValue != null)
 	        {
-                IBaseObject param = Common.CreateBaseObject(this.BaseValue.Type);
+                IBaseObject param = Common.GetBaseObjectFromType(this.BaseValue.Type);
                 param.Value = this.BaseValue.Value;
                 parameter.BaseValue = param;            
             }

@@ -5,12 +5,12 @@ using TA.Core.CommonFiles.Report;
 using TA.Core.TaskModel.CommandModel;
 using TA.Core.TaskModel;
 using System.Xml;
-using TA.Core.Shared.Enums;
+using static TA.Core.Shared.Enums;
 using System.Collections;
 using TA.Core.Shared;
 using App.Definitions;
 using XmlHelpers;
-using Scripting;
+using TA.Core.Scripting;
 
 namespace TA.Core.TaskModel.CommandModel.ParameterModel
 {
@@ -217,9 +217,9 @@ namespace TA.Core.TaskModel.CommandModel.ParameterModel
                     para.Name = cp.GetName();
                     para.Optional = cp.GetIsOptional();
                     para.F2Support = cp.GetIsF2Supported();
-                    para.Type = cp.GetParameterType();
+                    para.Type = cp.GetObjectType();
                     para.Extension = cp.GetExternalSource();
-                    para.BaseValue = Core.Shared.Common.GetBaseObjectFromType(cp.GetParameterType());
+                    para.BaseValue = Core.Shared.Common.GetBaseObjectFromType(cp.GetObjectType());
                     para.Memo = cp.GetIsMemo();
                     para.DefaultValue = cp.GetDefaultValue();
                     if (cp.GetDefaultValue() != null && !String.IsNullOrEmpty(cp.GetDefaultValue()))
@@ -256,10 +256,10 @@ namespace TA.Core.TaskModel.CommandModel.ParameterModel
                     {
                         if (parameterNode != null && (parameterNode.Name.Equals(TaskNodes.PAR.ToString())))
                         {
-                            String name = XmlHelper.GetAttribute(parameterNode, "Name", "");
-                            String isXML = XmlHelper.GetAttribute(parameterNode, "XML", "False");
+                            String name = XmlHelper.GetAttribute(parameterNode, BaseXmlAttribs.NAM.ToString(), "");
+                            String isXML = XmlHelper.GetAttribute(parameterNode, "CUST", "0");
                             String parameterValue =  "";
-                            if(isXML.Equals("True"))
+                            if(isXML.Equals("1"))
                             {
                                 parameterValue = command.SetParameter(name, parameterNode.InnerXml);
                             }
@@ -274,7 +274,7 @@ namespace TA.Core.TaskModel.CommandModel.ParameterModel
                                 p.Visible = false;
                                 p.Name = name;
                                 BaseObjectsTypes btype = (BaseObjectsTypes)Enum.Parse(
-                                    typeof(BaseObjectsTypes), XmlHelper.GetAttribute(parameterNode, "Type", "String"));
+                                    typeof(BaseObjectsTypes), XmlHelper.GetAttribute(parameterNode, "TYP", "String"));
                                 p.BaseValue = Core.Shared.Common.GetBaseObjectFromType(btype);
                                 command.Parameters.Add(p);
                             }
@@ -297,7 +297,7 @@ namespace TA.Core.TaskModel.CommandModel.ParameterModel
         /// <returns>"" if successful, an error message otherwise</returns>
         internal string Save(ScriptManager fileWriter, XmlNode node)
         {
-            XmlNode parametersNode = fileWriter.GenerateXmlNode(TaskNodes.PARS.ToString());
+            XmlNode parametersNode = fileWriter.CreateNode(TaskNodes.PARS.ToString());
             try
             {
                 foreach (Parameter p in list)
