@@ -84,11 +84,10 @@ namespace TA.Core.Tests
             TestLog added = new TestLog(file, file.Document.CreateElement("Log"));
 
             file.Logs.Add(added);
-            Assert.True(file.Logs.Contains(added));
             Assert.Same(added.Node, reports.LastChild);
 
             Assert.True(file.Logs.Remove(first));
-            Assert.False(file.Logs.Contains(first));
+            Assert.Equal(new[] { true, false }, new[] { file.Logs.Contains(added), file.Logs.Contains(first) });
             Assert.Equal(2, reports.ChildNodes.Count);
             Assert.Same(added, file.Logs[1]);
 
