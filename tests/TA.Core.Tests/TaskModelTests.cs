@@ -95,13 +95,15 @@ namespace TA.Core.Tests
             Add(command, "R", BaseObjectsTypes.Rectangle, new Rectangle(1, 2, 3, 4));
             Add(command, "L", BaseObjectsTypes.List, new List<string> { "a", "b" });
             Add(command, "A", BaseObjectsTypes.Array, new object[] { 1, "x" });
-            CommandCollection list = new CommandCollection(null) { command };
+            CommandCollection list = new CommandCollection(null) { command, new Command("Mouse", "Move", "Api") };
             ScriptManager manager = new ScriptManager();
             XmlNode root = manager.CreateNode("TSK");
 
             Assert.Equal("", list.SaveCommands(manager, root));
 
             XmlElement cmd = (XmlElement)root["CMDS"]["CMD"];
+            // The empty PARS of the command without parameters is cleaned up.
+            Assert.Null(root["CMDS"].ChildNodes[1]["PARS"]);
             Assert.Equal(new[] { "Mouse", "Click", "Api" }, new[] { cmd.GetAttribute("GRP"), cmd.GetAttribute("NAM"), cmd.GetAttribute("API") });
             XmlElement[] pars = cmd["PARS"].ChildNodes.Cast<XmlElement>().ToArray();
             Assert.Equal(new[] { "String", "Boolean", "Integer", "Float", "Double", "Image", "Point", "Rectangle", "List", "Array" },
