@@ -123,6 +123,9 @@ namespace TA.Core.Tests
             Add(saved, "S", BaseObjectsTypes.String, "text");
             Add(saved, "B", BaseObjectsTypes.Boolean, "true");
             Add(saved, "I", BaseObjectsTypes.Integer, 7);
+            Add(saved, "R", BaseObjectsTypes.Rectangle, new Rectangle(1, 2, 3, 4));
+            Add(saved, "P", BaseObjectsTypes.Point, new Point(8, 9));
+            Add(saved, "A", BaseObjectsTypes.Array, new[] { "x", "y" });
             Add(saved, "Extra", BaseObjectsTypes.Double, 2.5);
             ScriptManager manager = new ScriptManager();
             XmlNode root = manager.CreateNode("CMDS");
@@ -132,9 +135,18 @@ namespace TA.Core.Tests
             Add(loaded, "S", BaseObjectsTypes.String);
             Add(loaded, "B", BaseObjectsTypes.Boolean, false);
             Add(loaded, "I", BaseObjectsTypes.Integer);
+            Add(loaded, "R", BaseObjectsTypes.Rectangle);
+            Add(loaded, "P", BaseObjectsTypes.Point);
+            Add(loaded, "A", BaseObjectsTypes.Array);
             Assert.Equal("", loaded.Parameters.Load(loaded, root["CMD"]["PARS"]));
 
-            Assert.Equal(new object[] { "text", true, "7" }, new[] { loaded.Parameters.GetValue("S"), loaded.Parameters.GetValue("B"), loaded.Parameters.GetValue("I") });
+            Assert.Equal(new object[] { "text", true, "7", new Rectangle(1, 2, 3, 4), new Point(8, 9) },
+                new[] { "S", "B", "I", "R", "P" }.Select(name => loaded.Parameters.GetValue(name)));
+            Assert.Equal(new[] { "x", "y" }, (IEnumerable<string>)loaded.Parameters.GetValue("A"));
+            XmlNode again = manager.CreateNode("CMDS");
+            loaded.Save(manager, again);
+            Func<XmlNode, string> pars = cmds => string.Concat(cmds["CMD"]["PARS"].ChildNodes.Cast<XmlNode>().Take(6).Select(par => par.OuterXml));
+            Assert.Equal(pars(root), pars(again));
             IParameter extra = loaded.Parameters["Extra"];
             Assert.False(extra.Visible);
             Assert.Equal(BaseObjectsTypes.Double, extra.BaseValue.Type);
@@ -251,13 +263,19 @@ namespace TA.Core.Tests
             Assert.Same(commandCopy, ((Parameter)commandCopy.Parameters[0]).ParentCommand);
         }
 
+        static ObjectDefinition Definition(string xml)
+        {
+            XmlDocument document = new XmlDocument();
+            document.LoadXml(xml);
+            ObjectDefinition definition = new ObjectDefinition();
+            Assert.Equal("", definition.ReadFromXml(document.DocumentElement));
+            return definition;
+        }
+
         [Fact]
         public void ImportAddsADefinitionOnceOnlyWithIsVR()
         {
-            XmlDocument document = new XmlDocument();
-            document.LoadXml("<PAR NAM=\"Count\" TYPE=\"Integer\" DEFVAL=\"5\" EXPWRD=\"Times\" OPT=\"True\" />");
-            ObjectDefinition definition = new ObjectDefinition();
-            Assert.Equal("", definition.ReadFromXml(document.DocumentElement));
+            ObjectDefinition definition = Definition("<PAR NAM=\"Count\" TYPE=\"Integer\" DEFVAL=\"5\" EXPWRD=\"Times\" OPT=\"True\" />");
             Command command = new Command("G", "C", "Api");
 
             command.Parameters.ImportParameter(definition);
@@ -267,15 +285,18 @@ namespace TA.Core.Tests
                 Common.IsVR = true;
                 command.Parameters.ImportParameter(definition);
                 command.Parameters.ImportParameter(definition);
+                command.Parameters.ImportParameter(Definition("<PAR NAM=\"Speed\" TYPE=\"Float\" DEFVAL=\"1.5\" />"));
             }
             finally
             {
                 Common.IsVR = false;
             }
 
-            Parameter parameter = (Parameter)Assert.Single(command.Parameters);
+            Assert.Equal(2, command.Parameters.Count);
+            Parameter parameter = (Parameter)command.Parameters[0];
             Assert.Equal(new object[] { "Count", "Times", BaseObjectsTypes.Integer, 5, true },
                 new object[] { parameter.Name, parameter.ExpertWord, parameter.Type, parameter.Value, parameter.Optional });
+            Assert.Equal(1.5, command.Parameters.GetValue("Speed"));
         }
 
         [Fact]

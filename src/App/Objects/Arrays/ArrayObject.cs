@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Xml;
 using TA.Core.BaseObjects;
 using TA.Core.Scripting;
@@ -30,7 +31,8 @@ namespace App.Objects.Arrays
 		}
 
 		/// <summary>
-		/// Accesses object value of this BaseObject, a list of values
+		/// Accesses object value of this BaseObject, a list of values; the text that WriteXml
+		/// writes is read back as the list of its items' texts
 		/// </summary>
 		public Object Value
 		{
@@ -40,6 +42,17 @@ namespace App.Objects.Arrays
 			}
 			set
 			{
+				if (value is string)
+				{
+					XmlDocumentFragment items = new XmlDocument().CreateDocumentFragment();
+					items.InnerXml = (string)value;
+					List<string> list = new List<string>();
+					foreach (XmlNode item in items.SelectNodes(ItemNode))
+					{
+						list.Add(item.InnerText);
+					}
+					value = list;
+				}
 				obj = value;
 			}
 		}

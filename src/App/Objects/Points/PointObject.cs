@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Text.RegularExpressions;
 using System.Xml;
 using TA.Core.BaseObjects;
 using TA.Core.Scripting;
@@ -19,12 +20,17 @@ namespace App.Objects.Points
         }
 
         /// <summary>
-        /// A value that is not a Point makes the cast throw an InvalidCastException to the caller.
+        /// Takes a Point, or the text that WriteXml writes, such as "{X=8,Y=9}". Any other value
+        /// makes the cast throw an InvalidCastException to the caller.
         /// </summary>
         public object Value
         {
             get { return point; }
-            set { point = (Point)value; }
+            set
+            {
+                Match text = Regex.Match(value as string ?? "", @"^\{X=(-?\d+),Y=(-?\d+)\}$");
+                point = text.Success ? new Point(int.Parse(text.Groups[1].Value), int.Parse(text.Groups[2].Value)) : (Point)value;
+            }
         }
 
         internal string WriteXml(ScriptManager manager, XmlNode node)

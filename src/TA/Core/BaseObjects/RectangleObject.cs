@@ -76,8 +76,7 @@ namespace TA.Core.BaseObjects
                         nonBlankFilter = IsNotBlank;
                     }
                     parts = System.Linq.Enumerable.ToArray<string>(System.Linq.Enumerable.Where<string>(parts, nonBlankFilter));
-                    // Any other count, such as the labelled form produced by Rectangle.ToString(),
-                    // throws InvalidDataSupplied.
+                    // Any other count throws InvalidDataSupplied.
                     if (parts.Length == 4)
                     {
                         result.rectangle = new System.Drawing.Rectangle(int.Parse(parts[0]), int.Parse(parts[1]), int.Parse(parts[2]), int.Parse(parts[3]));
@@ -101,8 +100,8 @@ namespace TA.Core.BaseObjects
                 return TA.Core.Shared.Enums.CoreErrors.InvalidScriptManagerObject.ToString();
             }
 
-            // Rectangle.ToString() writes labelled text like "{X=1,Y=2,Width=30,Height=40}".
-            // ParseRectangle reads this as more than four parts and throws on it.
+            // Rectangle.ToString() writes labelled text like "{X=1,Y=2,Width=30,Height=40}",
+            // whose four numbers ParseRectangle reads back.
             manager.SetNodeText(node, rectangle.ToString());
             return "";
         }

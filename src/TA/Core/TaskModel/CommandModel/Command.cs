@@ -1,4 +1,5 @@
 using System.Xml;
+using TA.Core.BaseObjects;
 using TA.Core.Scripting;
 using TA.Core.TaskModel.CommandModel.ParameterModel;
 using UiDefinitions;
@@ -87,7 +88,8 @@ namespace TA.Core.TaskModel.CommandModel
 
         #region Methods
         /// <summary>
-        /// Returns "" when the parameter was set, otherwise a message naming it.
+        /// Returns "" when the parameter was set, otherwise a message naming it. A Rectangle
+        /// parameter's text is read by RectangleObject.ParseRectangle.
         /// </summary>
         public string SetParameter(string name, string value)
         {
@@ -96,7 +98,7 @@ namespace TA.Core.TaskModel.CommandModel
             {
                 return "Parameter not found: " + name;
             }
-            parameter.BaseValue.Value = value;
+            parameter.BaseValue.Value = parameter.BaseValue is RectangleObject ? RectangleObject.ParseRectangle(value).Value : value;
             return "";
         }
 

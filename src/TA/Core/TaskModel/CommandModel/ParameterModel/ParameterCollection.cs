@@ -227,7 +227,7 @@ namespace TA.Core.TaskModel.CommandModel.ParameterModel
                         if (para.BaseValue.Type == BaseObjectsTypes.Integer || para.BaseValue.Type == BaseObjectsTypes.Float
                             || para.BaseValue.Type == BaseObjectsTypes.Numeric || para.BaseValue.Type == BaseObjectsTypes.Double)
                         {
-                            para.Value = int.Parse(cp.GetDefaultValue());
+                            para.Value = para.BaseValue.Type == BaseObjectsTypes.Integer ? (object)int.Parse(cp.GetDefaultValue()) : double.Parse(cp.GetDefaultValue());
                         }
                         else
                         {
