@@ -45,9 +45,7 @@ namespace ScriptGroups
                 foreach (XmlNode xml in xmlNode.ChildNodes)
                     if (xml.Name.Equals(BaseXmlNodes.TYP.ToString()))
                     {
-                        // Each type node gets this group's Name, not EntryName; Parse never sets
-                        // Name.
-                        var certificateNode = new CertificateModels.CertificateNode(Name);
+                        var certificateNode = new CertificateModels.CertificateNode(EntryName);
                         certificateNode.SetCertificateSet(this);
                         typeError = certificateNode.Parse(xml);
                         // Stops at the first invalid type; earlier types remain in Types.

@@ -110,6 +110,7 @@ namespace TA.Core.Tests
 
             Assert.Equal("Mouse", group.EntryName);
             Assert.Equal(new[] { "Click", "Drag" }, Assert.Single(group.Types).GetItems().Select(item => item.name));
+            Assert.Equal("Mouse.2", group.Types[0].GetItems()[1].index);
             Assert.Equal("DragApi", group.ExtractIsTransactionName("dragapi").name);
             Assert.Null(group.ExtractIsTransactionName("None"));
             Assert.StartsWith("Error reading group ()", new ScriptGroup().Parse(Node("<CAT />")));
