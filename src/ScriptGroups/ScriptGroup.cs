@@ -72,7 +72,9 @@ namespace ScriptGroups
         /// </summary>
         internal ActionLookup.CertificateEntry ExtractIsTransactionName(string isTransactionName)
         {
-            // Throws when Types is null, which happens for a group parsed without TYP children.
+            // Types is null for a group parsed without TYP children, and then nothing matches.
+            if (Types == null)
+                return null;
             foreach (var subContainer in Types)
             {
                 foreach (UiDefinitions.UiElement subCommand in subContainer.GetItems())

@@ -59,8 +59,8 @@ namespace StringListObjects
                 // validate it's an xml string
                 if (value.GetType().ToString().ToLower().Equals(PayloadLoader.DecryptString(32052).ToLower()))
                 {
-                    // A string is parsed as xml; bad xml makes ParseXml return null, which then
-                    // becomes the stored list.
+                    // A string is parsed as xml; bad xml makes ParseXml throw, and the stored
+                    // list stays as it was.
                     items = ParseXml(value.ToString());
                     return;
                 }
@@ -128,14 +128,14 @@ namespace StringListObjects
             // compile the value 
             if (items != null && items.Count > 0)
             {
-                // The wrapping is built by hand with no escaping, so items containing xml markup
-                // change the text's structure.
+                // The wrapping is built by hand; each item's markup characters are escaped so the
+                // text parses back to the same items.
                 string val = PayloadLoader.DecryptString(32194);
 
                 // iterate the List
                 for (int i = 0; i < items.Count; i++)
                 {
-                    val += PayloadLoader.DecryptString(32210) + items[i] + PayloadLoader.DecryptString(32226);
+                    val += PayloadLoader.DecryptString(32210) + System.Security.SecurityElement.Escape(items[i]) + PayloadLoader.DecryptString(32226);
                 }
                 val += PayloadLoader.DecryptString(32244);
 
@@ -183,8 +183,8 @@ namespace StringListObjects
             }
             catch
             {
-                // error parsing
-                return null;
+                // error parsing: passed on to the caller
+                throw;
             }
         }
         #endregion

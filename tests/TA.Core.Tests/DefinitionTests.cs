@@ -113,6 +113,9 @@ namespace TA.Core.Tests
             Assert.Equal("Mouse.2", group.Types[0].GetItems()[1].index);
             Assert.Equal("DragApi", group.ExtractIsTransactionName("dragapi").name);
             Assert.Null(group.ExtractIsTransactionName("None"));
+            ScriptGroup keys = new ScriptGroup();
+            Assert.Equal("", keys.Parse(Node("<CAT NAM=\"Keys\" />")));
+            Assert.Null(keys.ExtractIsTransactionName("DragApi"));
             Assert.StartsWith("Error reading group ()", new ScriptGroup().Parse(Node("<CAT />")));
         }
 
@@ -147,6 +150,7 @@ namespace TA.Core.Tests
             Assert.Equal("A", Assert.Single(commands[0].Parameters).GetName());
 
             Assert.StartsWith("Load Failed - ", collector.CollectCommands(Node("<TSK REFS=\"T\"><CMD>" + BadParameter + "</CMD></TSK>"), ref commands, "T", "n", "p", 0, CertificateTypes.Standard));
+            Assert.Equal("", collector.CollectCommands(Node("<TSK><CMD /></TSK>"), ref commands, "T", "n", "p", 0, CertificateTypes.Standard));
             Assert.Equal("Nothing to load", collector.CollectCommands(null, ref commands, "T", "n", "p", 0, CertificateTypes.Standard));
         }
 

@@ -104,11 +104,11 @@ namespace TA.Core.Tests
         public void RunSuiteLogPropertiesReadAndWrite()
         {
             RunSuiteLogFile file = new RunSuiteLogFile(Write(
-                "<RunSuiteLog><Properties><title>Nightly</title><status>Passed</status><total>4</total><failed>1</failed></Properties></RunSuiteLog>"));
+                "<RunSuiteLog><Properties><title>Nightly</title><start>08:00</start><stop>09:00</stop><status>Passed</status><total>4</total><failed>1</failed></Properties></RunSuiteLog>"));
             RunSuiteLogProperties properties = new RunSuiteLogProperties(file, file.Document.DocumentElement["Properties"]);
 
-            Assert.Equal(new[] { "Nightly", "Passed", "4", "1" },
-                new[] { properties.Title, properties.Status, properties.Total, properties.Failed });
+            Assert.Equal(new[] { "Nightly", "08:00", "09:00", "Passed", "4", "1" },
+                new[] { properties.Title, properties.Start, properties.Stop, properties.Status, properties.Total, properties.Failed });
             properties.Total = "5";
             Assert.Equal("5", file.Document.DocumentElement["Properties"]["total"].InnerText);
             Assert.Equal("", properties.Passed);

@@ -59,6 +59,8 @@ namespace TA.Core.Tests
             Assert.Equal("", new RectangleObject(new Rectangle(1, 2, 30, 40)).SaveToXml(manager, node));
             Assert.Equal("{X=1,Y=2,Width=30,Height=40}", node.InnerText);
             Assert.Equal(new Rectangle(1, 2, 30, 40), RectangleObject.ParseRectangle(node.InnerText).Value);
+            new RectangleObject(new Rectangle(-5, 2, 30, 40)).SaveToXml(manager, node);
+            Assert.Equal(new Rectangle(-5, 2, 30, 40), RectangleObject.ParseRectangle(node.InnerText).Value);
         }
     }
 }

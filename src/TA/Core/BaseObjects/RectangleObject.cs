@@ -47,7 +47,7 @@ namespace TA.Core.BaseObjects
         }
 
         /// <summary>
-        /// Returns null for null or empty text. Otherwise it reads four runs of digits, for example
+        /// Returns null for null or empty text. Otherwise it reads four integers, for example
         /// "(1, 2, 30, 40)" gives X 1, Y 2, width 30, height 40.
         /// </summary>
         public static RectangleObject ParseRectangle(string text)
@@ -67,9 +67,9 @@ namespace TA.Core.BaseObjects
 
                 try
                 {
-                    // Every non-digit separates numbers, so a minus sign is lost: "-5,2,3,4" reads
-                    // as 5,2,3,4. A value too large for int makes int.Parse throw.
-                    string[] parts = System.Text.RegularExpressions.Regex.Split(text, @"\D");
+                    // Every character other than a digit or a minus sign separates numbers, so
+                    // "-5,2,3,4" reads as -5,2,3,4. A value too large for int makes int.Parse throw.
+                    string[] parts = System.Text.RegularExpressions.Regex.Split(text, @"[^-\d]");
                     // The filter delegate is created once and kept in a static field.
                     if (nonBlankFilter == null)
                     {

@@ -83,9 +83,8 @@ namespace TA.Core.References {
                 return "Nothing to load";
             }
 
-            // This throws if the node has no REFS attribute; it is outside the try block, so the
-            // exception reaches the caller.
-            string[] referenceNames = node.Attributes[TA.Core.Shared.Enums.BaseXmlAttribs.REFS.ToString()].Value.Split('|');
+            // A node without a REFS attribute references no task.
+            string[] referenceNames = XmlHelpers.XmlHelper.GetAttribute(node, TA.Core.Shared.Enums.BaseXmlAttribs.REFS.ToString(), "").Split('|');
             bool isReferenced = true;
             // Split always returns at least one element, so this branch always runs and
             // isReferenced starts as false.

@@ -22,8 +22,8 @@ namespace TA.Core.CommonFiles.RunSuiteLog
 
         public string Start
         {
-            get { return GetElement("starts"); }
-            set { SetElement("starts", value); }
+            get { return GetElement("start"); }
+            set { SetElement("start", value); }
         }
 
         public string Stop
