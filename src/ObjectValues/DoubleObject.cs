@@ -87,7 +87,7 @@ namespace ObjectValues
 			{
 				return CoreErrors.InvalidScriptManagerObject.ToString();
 			}
-			scriptManager.SetNodeText(node, obj.ToString());
+			scriptManager.SetNodeText(node, Convert.ToString(obj));
 			return "";
 		}
 
@@ -96,7 +96,7 @@ namespace ObjectValues
 		/// </summary>
 		public string ConvertToString()
 		{
-			return obj.ToString();
+			return Convert.ToString(obj);
 		}
 
 		/// <summary>

@@ -345,10 +345,9 @@ namespace App.Definitions
                             SetSwitches(new List<ScriptActions.ActionEntry>());
                         }
 
-                        // Only the switch value is lower-cased, so a default holding capitals
-                        // never matches. When several switches match, the last one sets the
-                        // current value.
-                        if (s.Value.ToLower().Equals(defaultValue))
+                        // The switch value and the default are compared ignoring case. When several
+                        // switches match, the last one sets the current value.
+                        if (s.Value.ToLower().Equals(defaultValue.ToLower()))
                         {
                             currentValue = s.Text;
                         }

@@ -55,7 +55,7 @@ namespace App.Objects.Integers
 			{
 				return CoreErrors.InvalidScriptManagerObject.ToString();
 			}
-			scriptManager.SetNodeText(node, obj.ToString());
+			scriptManager.SetNodeText(node, Convert.ToString(obj));
 			return "";
 		}
 	}

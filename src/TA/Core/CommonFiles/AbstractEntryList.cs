@@ -103,8 +103,9 @@ namespace TA.Core.CommonFiles
 
         public void Clear()
         {
-            // RemoveAll also drops attributes of the node, not only its child entries.
-            node.RemoveAll();
+            // Only the child nodes go; the node keeps its attributes.
+            while (node.HasChildNodes)
+                node.RemoveChild(node.FirstChild);
             collection.Clear();
         }
         

@@ -57,7 +57,8 @@ namespace TA.Core.SystemVariables
             // No resolver is set, so the document loads without fetching external DTDs or
             // entities.
             document.XmlResolver = null;
-            document.Load(stream);
+            using (stream)
+                document.Load(stream);
             if ((document != null) && (document.DocumentElement != null))
             {
                 foreach (XmlNode categoryNode in document.DocumentElement.ChildNodes)

@@ -63,9 +63,9 @@ namespace TA.Core.TaskModel
                 if (index < this.commands.Count)
                 {
                     commands[index] = value;
-                    // The command that was set takes its own EventData as its file event data,
-                    // replacing any earlier value.
-                    commands[index].FileEventData = value.EventData;
+                    // As in Add, a command without file event data takes its own EventData.
+                    if (value.FileEventData == null || value.FileEventData == "")
+                        commands[index].FileEventData = value.EventData;
                     return;
                 }
                 throw new System.Exception(TA.Core.Shared.Enums.CoreExceptions.CommandNotFound.ToString());
@@ -278,8 +278,8 @@ namespace TA.Core.TaskModel
 
 				bool res = this.commands.Remove(item);
 
-                // The event fires even when the item was not in the list, and it carries no index.
-                if (OnCommandRemove != null)
+                // The event fires only when the item was removed, and it carries no index.
+                if (res && OnCommandRemove != null)
                 {
                     OnCommandRemove(-1, new TA.Core.TaskModel.CommandModel.ICommand[] { removed });
                 }

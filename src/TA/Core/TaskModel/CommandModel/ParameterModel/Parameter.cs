@@ -382,7 +382,7 @@ namespace TA.Core.TaskModel.CommandModel.ParameterModel
         #region Public Methods
         public override string ToString()
         {
-            return BaseValue.ToString();
+            return Convert.ToString(BaseValue);
         }
 
         /// <summary>

@@ -182,7 +182,7 @@ namespace TA.Core.TaskModel.CommandModel.ParameterModel
             {
                 for (int i = 0; i < list.Count; i++)
                 {
-                    if (list[i].Name.Equals(name))
+                    if (list[i].Name.ToLower().Equals(name.ToLower()))
                     {
                         return list[i].BaseValue.Value;
                     }
