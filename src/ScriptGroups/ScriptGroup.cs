@@ -70,7 +70,7 @@ namespace ScriptGroups
         /// Returns the first match over types in order, then their items in order; null when
         /// nothing matches.
         /// </summary>
-        internal ActionLookup.CertificateEntry ExtractIsTransactionName(string isTransactionName)
+        internal ActionLookup.CertificateEntry FindApi(string api)
         {
             // Types is null for a group parsed without TYP children, and then nothing matches.
             if (Types == null)
@@ -79,10 +79,10 @@ namespace ScriptGroups
             {
                 foreach (UiDefinitions.UiElement subCommand in subContainer.GetItems())
                 {
-                    var foundedIsTransaction = subCommand.GetGroup(isTransactionName);
+                    var foundApi = subCommand.GetGroup(api);
 
-                    if (foundedIsTransaction != null)
-                        return foundedIsTransaction;
+                    if (foundApi != null)
+                        return foundApi;
                 }
             }
             return null;

@@ -111,11 +111,11 @@ namespace TA.Core.Tests
             Assert.Equal("Mouse", group.EntryName);
             Assert.Equal(new[] { "Click", "Drag" }, Assert.Single(group.Types).GetItems().Select(item => item.name));
             Assert.Equal("Mouse.2", group.Types[0].GetItems()[1].index);
-            Assert.Equal("DragApi", group.ExtractIsTransactionName("dragapi").name);
-            Assert.Null(group.ExtractIsTransactionName("None"));
+            Assert.Equal("DragApi", group.FindApi("dragapi").name);
+            Assert.Null(group.FindApi("None"));
             ScriptGroup keys = new ScriptGroup();
             Assert.Equal("", keys.Parse(Node("<CAT NAM=\"Keys\" />")));
-            Assert.Null(keys.ExtractIsTransactionName("DragApi"));
+            Assert.Null(keys.FindApi("DragApi"));
             Assert.StartsWith("Error reading group ()", new ScriptGroup().Parse(Node("<CAT />")));
         }
 

@@ -66,7 +66,7 @@ namespace TA.Core.Shared
             else
             {
                 ScriptGroup scriptGroup = FindGroup(group);
-                entry = scriptGroup == null ? null : scriptGroup.ExtractIsTransactionName(api);
+                entry = scriptGroup == null ? null : scriptGroup.FindApi(api);
             }
 
             if (entry == null || entry.parameters == null)
