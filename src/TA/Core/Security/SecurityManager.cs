@@ -6,7 +6,7 @@ namespace TA.Core.Security
 {
     public class SecurityManager
     {
-        private static byte[] bIV;
+        private static byte[] key;
         internal static string errorMsg;
 
         public static string Encrypt(string plainText)
@@ -15,7 +15,7 @@ namespace TA.Core.Security
             {
                 byte[] plainTextBytes = Encoding.UTF8.GetBytes(plainText);
                 DESCryptoServiceProvider provider = new DESCryptoServiceProvider();
-                provider.Key = bIV;
+                provider.Key = key;
                 provider.Mode = CipherMode.ECB;
                 provider.Padding = PaddingMode.PKCS7;
                 ICryptoTransform encryptor = provider.CreateEncryptor();
@@ -38,11 +38,11 @@ namespace TA.Core.Security
             {
                 byte[] encryptedBytes = Convert.FromBase64String(cipherText);
                 DESCryptoServiceProvider provider = new DESCryptoServiceProvider();
-                provider.Key = bIV;
+                provider.Key = key;
                 provider.Mode = CipherMode.ECB;
                 provider.Padding = PaddingMode.PKCS7;
-                ICryptoTransform encryptor = provider.CreateDecryptor();
-                byte[] decryptedBytes = encryptor.TransformFinalBlock(
+                ICryptoTransform decryptor = provider.CreateDecryptor();
+                byte[] decryptedBytes = decryptor.TransformFinalBlock(
                     encryptedBytes, 0, encryptedBytes.Length);
                 provider.Clear();
                 errorMsg = "";
@@ -57,7 +57,7 @@ namespace TA.Core.Security
         
         static SecurityManager()
         {
-            bIV = Encoding.ASCII.GetBytes("KEY_HERE");
+            key = Encoding.ASCII.GetBytes("KEY_HERE");
             errorMsg = "";
         }
     }
