@@ -47,7 +47,7 @@ namespace ActionLookup
         /// sets the group from its xml node
         /// </summary>
         /// <returns>a string indicating an error or an empty string</returns>
-        internal string LoadFromXml(XmlNode node, CertificateTypes ex)
+        internal string LoadFromXml(XmlNode node, CertificateTypes certificateType)
         {
             if (node == null)
                 return CoreErrors.InvalidDataSupplied.ToString();

@@ -65,9 +65,9 @@ namespace ObjectValues
 		{
 			try
 			{
-				DoubleObject strObj = new DoubleObject();
-				strObj.obj = p;
-				return strObj;
+				DoubleObject doubleObject = new DoubleObject();
+				doubleObject.obj = p;
+				return doubleObject;
 			}
 			catch(Exception e)
 			{

@@ -98,24 +98,24 @@ namespace StringListObjects
             }
         }
 
-        internal string SaveToXml(ScriptManager i, XmlNode parent)
+        internal string SaveToXml(ScriptManager manager, XmlNode parent)
         {
             // validation
-            if (i == null)
+            if (manager == null)
                 return CoreErrors.InvalidScriptManagerObject.ToString();
 
             // parse the list
             if (items != null && items.Count > 0)
             {
-                XmlNode listNode = i.CreateNode(PayloadLoader.DecryptString(32170));
+                XmlNode listNode = manager.CreateNode(PayloadLoader.DecryptString(32170));
 
                 for (int index = 0; index < items.Count; index++)
                 {
-                    i.AddElement(listNode, PayloadLoader.DecryptString(32182), items[index]);
+                    manager.AddElement(listNode, PayloadLoader.DecryptString(32182), items[index]);
                 }
                 
                 // add the node
-                i.AppendNode(parent, listNode);
+                manager.AppendNode(parent, listNode);
             }
             
             // no error

@@ -101,7 +101,7 @@ namespace UiDefinitions
         /// </summary>
         /// <param name="node">the element xml node</param>
         /// <returns>a string indicating an error or an empty string</returns>
-        internal string LoadFromXml(System.Xml.XmlNode node, CertificateTypes ex)
+        internal string LoadFromXml(System.Xml.XmlNode node, CertificateTypes certificateType)
         {
             // validation
             if (node == null)
@@ -137,11 +137,11 @@ namespace UiDefinitions
                         // Each group is built with this element's full index as its owner, so
                         // index must be set before the groups are parsed.
                         ActionLookup.CertificateEntry g = new ActionLookup.CertificateEntry(this.index);
-                        string set = g.LoadFromXml(n, ex);
+                        string error = g.LoadFromXml(n, certificateType);
 
                         // Groups that loaded before a failing one stay in the list; the element is
                         // left partly filled when an error string is returned.
-                        if (set.Equals(string.Empty))
+                        if (error.Equals(string.Empty))
                         {
                             // create the group list if needed
                             if (this.group == null)
@@ -154,17 +154,17 @@ namespace UiDefinitions
                         {
                             // error
                             return PayloadLoader.DecryptString(30576)
-                                + this.name + PayloadLoader.DecryptString(30600) + set;
+                                + this.name + PayloadLoader.DecryptString(30600) + error;
                         }
                     }
                 }
 
                 return string.Empty;
             }
-            catch (System.Exception ex1)
+            catch (System.Exception ex)
             {
                 return PayloadLoader.DecryptString(30606)
-                    + this.name + PayloadLoader.DecryptString(30632) + ex1.Message;
+                    + this.name + PayloadLoader.DecryptString(30632) + ex.Message;
             }
         }
 

@@ -64,10 +64,10 @@ namespace App.Objects.Booleans
         #endregion    
         #region Factory methods
         /// <summary>
-        /// Creates eBool instance.
+        /// Creates a BooleanObject instance.
         /// </summary>
         /// <param name="p">=(bool)the value for the new instance.</param>
-        /// <returns>A new eBool instance.</returns>
+        /// <returns>A new BooleanObject instance.</returns>
         public static BooleanObject Create(object p)
         {
             try

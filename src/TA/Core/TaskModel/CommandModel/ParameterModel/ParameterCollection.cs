@@ -258,16 +258,16 @@ namespace TA.Core.TaskModel.CommandModel.ParameterModel
                         {
                             String name = XmlHelper.GetAttribute(parameterNode, BaseXmlAttribs.NAM.ToString(), "");
                             String isXML = XmlHelper.GetAttribute(parameterNode, "CUST", "0");
-                            String parameterValue =  "";
+                            String error =  "";
                             if(isXML.Equals("1"))
                             {
-                                parameterValue = command.SetParameter(name, parameterNode.InnerXml);
+                                error = command.SetParameter(name, parameterNode.InnerXml);
                             }
                             else
                             {
-                                parameterValue = command.SetParameter(name, parameterNode.InnerText);
+                                error = command.SetParameter(name, parameterNode.InnerText);
                             }
-                            if (!String.IsNullOrEmpty(parameterValue))
+                            if (!String.IsNullOrEmpty(error))
                             {                                                              
                                 IParameter p = new Parameter(command);
                                 p.ExpertWord = "";
