@@ -54,8 +54,7 @@ namespace App.Objects.Images
 
         public static ImageObject Create(string p)
         {
-            ImageObject i = new ImageObject(p);
-            return i;
+            return new ImageObject(p);
         }
 
         string imageValue;

@@ -6,7 +6,6 @@ namespace TA.Core.BaseObjects
     internal class RectangleObject : TA.Core.BaseObjects.IBaseObject
     {
 		private System.Drawing.Rectangle rectangle;
-        private static System.Func<string, bool> nonBlankFilter;
 
         public RectangleObject()
         {
@@ -70,12 +69,7 @@ namespace TA.Core.BaseObjects
                     // Every character other than a digit or a minus sign separates numbers, so
                     // "-5,2,3,4" reads as -5,2,3,4. A value too large for int makes int.Parse throw.
                     string[] parts = System.Text.RegularExpressions.Regex.Split(text, @"[^-\d]");
-                    // The filter delegate is created once and kept in a static field.
-                    if (nonBlankFilter == null)
-                    {
-                        nonBlankFilter = IsNotBlank;
-                    }
-                    parts = System.Linq.Enumerable.ToArray<string>(System.Linq.Enumerable.Where<string>(parts, nonBlankFilter));
+                    parts = System.Linq.Enumerable.ToArray<string>(System.Linq.Enumerable.Where<string>(parts, IsNotBlank));
                     // Any other count throws InvalidDataSupplied.
                     if (parts.Length == 4)
                     {

@@ -274,14 +274,12 @@ namespace TA.Core.TaskModel
         {
             if (this.commands != null)
             {				
-				ICommand removed = item;
-
 				bool res = this.commands.Remove(item);
 
                 // The event fires only when the item was removed, and it carries no index.
                 if (res && OnCommandRemove != null)
                 {
-                    OnCommandRemove(-1, new TA.Core.TaskModel.CommandModel.ICommand[] { removed });
+                    OnCommandRemove(-1, new TA.Core.TaskModel.CommandModel.ICommand[] { item });
                 }
 
 				return res;

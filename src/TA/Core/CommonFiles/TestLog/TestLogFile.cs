@@ -50,7 +50,7 @@ namespace TA.Core.CommonFiles.TestLog
         {
             metaInfo = new TestLogMetaInfo(this, Document.DocumentElement["MetaInfo"]);
             properties = new TestLogProperties(this, Document.DocumentElement["Properties"]);
-            _logs = new TestLogs(this, (XmlNode)Document.DocumentElement["Reports"]);
+            _logs = new TestLogs(this, Document.DocumentElement["Reports"]);
         }
 
         /// <summary>
