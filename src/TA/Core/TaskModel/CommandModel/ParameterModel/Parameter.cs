@@ -321,12 +321,12 @@ namespace TA.Core.TaskModel.CommandModel.ParameterModel
                 {
                     case Enums.BaseObjectsTypes.List:
                         // List and Array are the only cases that mark the node with CUST="1".
-                        p.SetAttribute(node, "CUST", "1");                        
+                        p.SetAttribute(node, Enums.BaseXmlAttribs.CUST.ToString(), "1");                        
                         StringListObject baseList = (StringListObject)this.BaseValue;
                         baseList.SaveToXml(p, node);
                         break;
                     case Enums.BaseObjectsTypes.Array:
-                        p.SetAttribute(node, "CUST","1");
+                        p.SetAttribute(node, Enums.BaseXmlAttribs.CUST.ToString(),"1");
                         ArrayObject baseArray = (ArrayObject)this.BaseValue;
                         baseArray.WriteXml(p, node);                       
                         break;

@@ -257,7 +257,7 @@ namespace TA.Core.TaskModel.CommandModel.ParameterModel
                         if (parameterNode != null && (parameterNode.Name.Equals(TaskNodes.PAR.ToString())))
                         {
                             String name = XmlHelper.GetAttribute(parameterNode, BaseXmlAttribs.NAM.ToString(), "");
-                            String isXML = XmlHelper.GetAttribute(parameterNode, "CUST", "0");
+                            String isXML = XmlHelper.GetAttribute(parameterNode, BaseXmlAttribs.CUST.ToString(), "0");
                             String error =  "";
                             if(isXML.Equals("1"))
                             {
