@@ -28,8 +28,8 @@ namespace App.Objects.Points
             get { return point; }
             set
             {
-                Match text = Regex.Match(value as string ?? "", @"^\{X=(-?\d+),Y=(-?\d+)\}$");
-                point = text.Success ? new Point(int.Parse(text.Groups[1].Value), int.Parse(text.Groups[2].Value)) : (Point)value;
+                Match match = Regex.Match(value as string ?? "", @"^\{X=(-?\d+),Y=(-?\d+)\}$");
+                point = match.Success ? new Point(int.Parse(match.Groups[1].Value), int.Parse(match.Groups[2].Value)) : (Point)value;
             }
         }
 
